@@ -1,0 +1,6 @@
+using UnityEngine;
+using Photon;
+
+public class MnPhoton : Singleton<MnPhoton> {
+	
+}
