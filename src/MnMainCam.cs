@@ -113,16 +113,16 @@ public class MnMainCam : Singleton<MnMainCam>
 
 		float timer = 0f;
 
-		// The blend lasts one second of unscaled time, so it still runs while timeScale is 0.
-		while ( timer < 1f ) {
+		// The blend lasts lerpTime seconds of unscaled time, so it still runs while timeScale is 0.
+		while ( timer < lerpTime ) {
 			timer += Time.unscaledDeltaTime;
 
 			// Clamped so the final step lands exactly on the target.
-			if ( timer > 1f ) {
-				timer = 1f;
+			if ( timer > lerpTime ) {
+				timer = lerpTime;
 			}
 
-			Helper.LerpBetween(mainCamObject, temp.transform, points[nextCam], timer);
+			Helper.LerpBetween(mainCamObject, temp.transform, points[nextCam], timer / lerpTime);
 			
 			yield return new WaitForEndOfFrame ();
 		}

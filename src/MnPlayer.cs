@@ -37,6 +37,7 @@ public class MnPlayer : Singleton<MnPlayer> {
 	}
 	
 	public void ResetGame() {
+		PlayerPrefs.SetInt("ResetGame", 1);
 	}
 	
 	public IEnumerator AddMoneyLate (float delayTime, int value, bool isPopUp = false) {
@@ -46,6 +47,18 @@ public class MnPlayer : Singleton<MnPlayer> {
 	}
 	
 	public bool AddMoney(int value, bool isPopUp = false) {
+		if (savePlayer.cash + value < 0) {
+			return false;
+		}
+
+		savePlayer.cash += value;
+		savePlayer.Save();
+
+		if (isPopUp) {
+			Singleton<MnPopup>.ins.Show();
+			Singleton<MnPopup>.ins.headerLabel.text = Localization.Get("MoneyAdded");
+			Singleton<MnPopup>.ins.infoLabel.text = "+$" + value;
+		}
 		return true;
 	}
 	
@@ -62,6 +75,7 @@ public class MnPlayer : Singleton<MnPlayer> {
 	}
 
 	void SetLeaderboard(string id, int score) {
+		Social.ReportScore(score, id, success => MnDebug.Log("SetLeaderboard " + id + ": " + success));
 	}
 	
 	public void SetQualityLevel() {

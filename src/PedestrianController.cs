@@ -24,8 +24,8 @@ public class PedestrianController : MonoBehaviour {
     }
 
     void UpdateSpeed (out float carSpeed) {
-        // Speed reported to the AI is world-space velocity along z only.
-        carSpeed = body.velocity.z;
+        // Speed reported to the AI is the walker's speed, whichever way it faces.
+        carSpeed = body.velocity.magnitude;
     }
 
     void OnAIUpdate (float steering, float brake, float throttle, bool isUpSideDown) {

@@ -25,6 +25,9 @@ public class SavePlayer : ISerializable {
 	public long dailyT;
 	public int fRace;
 
+	public SavePlayer() {
+	}
+
 	public SavePlayer(SerializationInfo info, StreamingContext context) {
 		info.MyGetString(ref pName, "pName");
 		info.MyGetInt(ref cash, "cash");

@@ -47,7 +47,7 @@ public class SaveProfile : ISerializable {
 	
 	public void GetObjectData(SerializationInfo info, StreamingContext context) {
 		info.AddValue("fbLog", fbLog);
-		var pPicB = pPicS.texture.EncodeToJPG();
+		var pPicB = pPicS != null ? pPicS.texture.EncodeToJPG() : null;
 		info.AddValue("pPicB", pPicB);
 	}
 }

@@ -1,0 +1,4 @@
+[System.Serializable]
+public class DB0 {
+	public AssetMain[] assets;
+}

@@ -1,0 +1,4 @@
+[System.Serializable]
+public class DBM0 {
+	public AssetMain[] assets;
+}

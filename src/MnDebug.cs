@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public static class MnDebug {
+	public static void Log(string message) {
+		Debug.Log(message);
+	}
+}
