@@ -55,7 +55,7 @@ public class ProgressTests : SceneTest {
 		Frames(0.5f);
 		Assert.Equal(5300, player.savePlayer.cash);
 		Frames(0.6f);
-		Assert.Equal(5500, new SavePlayer().Load().cash);
+		Assert.Equal(5500, player.savePlayer.Load().cash);
 	}
 
 	[Fact]
