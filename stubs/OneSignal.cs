@@ -6,7 +6,7 @@ public class OSNotification { }
 public class OSNotificationOpenedResult { }
 
 public static class OneSignal {
-	public enum OSInFocusDisplayOption { None, InAppAlert, Notification }
+	public enum OSInFocusDisplayOption { Notification }
 	public delegate void NotificationReceived(OSNotification notification);
 	public delegate void NotificationOpened(OSNotificationOpenedResult result);
 	public delegate void IdsAvailableCallback(string playerID, string pushToken);

@@ -6,9 +6,9 @@ using System.IO;
 using System.Text.Json;
 
 namespace UnityEngine.Purchasing {
-	public enum ProductType { Consumable, NonConsumable, Subscription }
-	public enum FakeStoreUIMode { Default, StandardUser, DeveloperUser }
-	public enum AndroidStore { GooglePlay, AmazonAppStore, SamsungApps, CloudMoolah, NotSpecified }
+	public enum ProductType { Consumable, NonConsumable }
+	public enum FakeStoreUIMode { Default, StandardUser }
+	public enum AndroidStore { NotSpecified, SamsungApps, CloudMoolah }
 
 	public class StoreID {
 		public string store { get; set; }
@@ -33,7 +33,7 @@ namespace UnityEngine.Purchasing {
 	public class StandardPurchasingModule {
 		static readonly StandardPurchasingModule instance = new StandardPurchasingModule();
 		public FakeStoreUIMode useFakeStoreUIMode;
-		public AndroidStore androidStore = AndroidStore.NotSpecified;
+		public AndroidStore androidStore;
 		public static StandardPurchasingModule Instance() => instance;
 	}
 

@@ -5,10 +5,10 @@ using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine.Purchasing {
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-	public enum PurchaseFailureReason { PurchasingUnavailable, UserCancelled, PaymentDeclined, ProductUnavailable, Unknown }
-	public enum PurchaseProcessingResult { Complete, Pending }
-	public enum RestoreTransactionIDState { NoTransactionID, NotKnown, RestoreFailed, RestoreSucceed }
+	public enum InitializationFailureReason { PurchasingUnavailable }
+	public enum PurchaseFailureReason { PaymentDeclined }
+	public enum PurchaseProcessingResult { Complete }
+	public enum RestoreTransactionIDState { NotKnown, RestoreFailed }
 
 	public interface IStoreListener {
 		void OnInitialized(IStoreController controller, IExtensionProvider extensions);

@@ -4,12 +4,12 @@ using System;
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public enum TextureFormat { RGB24, RGBA32 }
+	public enum TextureFormat { RGB24 }
 
 	public class Texture2D : Object {
 		public int width, height;
 
-		public Texture2D(int width, int height, TextureFormat format = TextureFormat.RGBA32, bool mipChain = true) {
+		public Texture2D(int width, int height, TextureFormat format = TextureFormat.RGB24, bool mipChain = true) {
 			this.width = width;
 			this.height = height;
 		}
