@@ -24,7 +24,6 @@ namespace UnityEngine {
 			o.destroyed = true;
 		}
 
-		public static T FindObjectOfType<T>() where T : Object =>
-			Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+		public static T FindObjectOfType<T>() where T : Object => Engine.Live().OfType<T>().FirstOrDefault();
 	}
 }

@@ -24,8 +24,7 @@ namespace UnityEngine {
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) {
 			hitInfo = new RaycastHit { distance = float.MaxValue };
 			var d = N.Vector3.Normalize(direction.n);
-			var colliders = Engine.objects.Where(g => g.activeInHierarchy && (layerMask & 1 << g.layer) != 0).SelectMany(g => g.components).OfType<Collider>();
-			foreach (var c in colliders) {
+			foreach (var c in Engine.Live().OfType<Collider>().Where(c => (layerMask & 1 << c.gameObject.layer) != 0)) {
 				var oc = (c.transform.position - origin).n;
 				float along = N.Vector3.Dot(oc, d);
 				float h = c.radius * c.radius - (oc.LengthSquared() - along * along);
