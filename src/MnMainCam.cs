@@ -37,7 +37,7 @@ public class MnMainCam : Singleton<MnMainCam>
 
 	void StartDelay ()
 	{
-		// Holds the blend start pose; it must exist before ChangeCam starts LerpCam.
+		// Holds the blend start pose; it must exist before ChangeCam records it.
 		temp = new GameObject();
 		temp.transform.parent = transform;
 
@@ -61,6 +61,10 @@ public class MnMainCam : Singleton<MnMainCam>
 
 	public void ChangeCam( int nextCam )
 	{
+		// The blend starts from where the camera is now, recorded before the snap moves it.
+		temp.transform.position = mainCamObject.position;
+		temp.transform.rotation = mainCamObject.rotation;
+
 		SnapCam( nextCam );
 
 		// Stops any running blend so two coroutines never move the camera at once.
@@ -106,9 +110,6 @@ public class MnMainCam : Singleton<MnMainCam>
 
 	IEnumerator LerpCam ( int nextCam )
 	{
-		temp.transform.position = mainCamObject.position;
-		temp.transform.rotation = mainCamObject.rotation;
-
 		mainCamObject.parent = transform;
 
 		float timer = 0f;

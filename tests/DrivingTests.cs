@@ -50,9 +50,8 @@ public class DrivingTests : SceneTest {
 		var cam = Singleton<MnMainCam>.ins;
 		Assert.Equal(new[] { false, true, false, false, false }, System.Array.ConvertAll(cam.refGameObjects, g => g.activeSelf));
 		cam.lerpTime = 0.5f;
-		cam.ChangeCam(4);
 		var start = cam.mainCamObject.position;
-		cam.points[4].position = new Vector3(10, 0, 0);
+		cam.ChangeCam(4);
 		Frames(0.2f);
 		Assert.True((cam.mainCamObject.position - start).magnitude > 0.1f && (cam.mainCamObject.position - cam.points[4].position).magnitude > 0.1f);
 		Frames(0.3f);
