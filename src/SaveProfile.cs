@@ -27,11 +27,11 @@ public class SaveProfile : ISerializable {
 	
 	public SaveProfile Load() {
 		byte[] data = StPlayerPrefs.Get("SaveProfile");
-		SaveProfile lSaveSettings = (SaveProfile)StSerializer.DeserializeObj(data);
+		SaveProfile lSaveProfile = (SaveProfile)StSerializer.DeserializeObj(data);
 		
 		if (data != null) {
-			fbLog = lSaveSettings.fbLog;
-			pPicB = lSaveSettings.pPicB;
+			fbLog = lSaveProfile.fbLog;
+			pPicB = lSaveProfile.pPicB;
 			
 			if (pPicB != null) {
 				var texture = new Texture2D(2, 2, TextureFormat.RGB24, false);
