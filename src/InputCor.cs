@@ -5,13 +5,13 @@ public class InputCor: MonoBehaviour {
 	public float gas;
 	public float dir;
 	
-	public void SetGas(float var) {
-		gas = var;
+	public void SetGas(float value) {
+		gas = value;
 		SendVertical();
 	}
 	
-	public void SetDir(float var) {
-		dir = 2 * var - 1;
+	public void SetDir(float value) {
+		dir = 2 * value - 1;
 		Singleton<MnInput>.ins.SetGear(Mathf.RoundToInt(dir));
 	}
 	
