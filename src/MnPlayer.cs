@@ -107,13 +107,12 @@ public class MnPlayer : Singleton<MnPlayer> {
 		int slCode = -1;
 		string[] kl = Localization.knownLanguages;
 		
-		if (slCode == -1)
-			for (int i = 0; i < kl.Length; i++)
-				if (kl[i] == sl) {
-					slCode = i;
-					Localization.language = kl[i];
-					break;
-				}
+		for (int i = 0; i < kl.Length; i++)
+			if (kl[i] == sl) {
+				slCode = i;
+				Localization.language = kl[i];
+				break;
+			}
 		
 		if (slCode == -1) {
 			slCode = 0;
