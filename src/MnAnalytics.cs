@@ -7,7 +7,7 @@ public class MnAnalytics : Singleton<MnAnalytics> {
 	
 	internal void Awake() {
 		base.Awake();
-		SetVersion(Application.version.ToString() + " " + Application.platform.ToString());
+		SetVersion(Application.version + " " + Application.platform.ToString());
 		googleAnalytics.gameObject.SetActive(true);
 	}
 	
